@@ -1,0 +1,120 @@
+using UnityEngine;
+public class MenuButton : Menu
+{
+	public ButtonState eButtonState;
+	public Sprite _sprNormalStateImage;
+	public Sprite _sprClickedStateImage;
+	public Sprite _sprDisabledStateImage;
+	public Camera _gocam;
+	private Vector3 mInitScale;
+	
+	void Start ()
+	{
+		mInitScale = gameObject.transform.localScale;
+		if(_gocam==null)
+		{
+			_gocam = Camera.main;
+		}
+		
+		MenuButton.eMenuBtnState = MenuButtonState.BUTTON_STATE_NORMAL;
+		gameObject.GetComponent<SpriteRenderer>().sprite = _sprNormalStateImage;
+		eButtonState = ButtonState.BUTTON_ENABLED;
+	}
+	
+	public override void UpdateMenu ()
+	{
+	}
+	
+	void OnMouseDown()
+	{
+		// Always scale from the size saved in Start, so repeated presses give 1.2 times the
+		// original rather than compounding.
+		Vector3 _tScale = mInitScale;
+		_tScale *= 1.2f;
+		gameObject.transform.localScale = _tScale;
+		eButtonState = ButtonState.BUTTON_CLICKED;
+
+	}
+
+	/// <summary>
+	/// Dragging off a pressed button shrinks it back and marks it EXITED, so releasing outside it
+	/// does not count as a click.
+	/// </summary>
+	void OnMouseExit()
+	{
+		if(eButtonState == ButtonState.BUTTON_CLICKED)
+		{
+			eButtonState = ButtonState.BUTTON_EXITED;
+			gameObject.transform.localScale = mInitScale;
+		}
+		gameObject.GetComponent<SpriteRenderer>().sprite = _sprNormalStateImage;
+	}
+
+	/// <summary>
+	/// Only a drag that started on this button grows it again on re-entry; plain hovering changes
+	/// nothing.
+	/// </summary>
+	void OnMouseEnter()
+	{
+		if(eButtonState == ButtonState.BUTTON_EXITED)
+		{
+			eButtonState = ButtonState.BUTTON_CLICKED;
+			Vector3 _tScale = mInitScale;
+			_tScale *= 1.2f;
+			gameObject.transform.localScale = _tScale;
+		}
+	}
+
+	/// <summary>
+	/// Only a release while CLICKED reports the click; a release after dragging off just resets the
+	/// state to enabled.
+	/// </summary>
+	void OnMouseUp()
+	{
+		if(eButtonState != ButtonState.BUTTON_DISABLED)
+		{
+			if(eButtonState == ButtonState.BUTTON_CLICKED)
+			{
+				// The parent must have a MenuItemManager, since the button's GameObject name is
+				// what the screen switches on.
+				MenuItemManager _gameObject = (MenuItemManager)gameObject.transform.parent.GetComponent<MenuItemManager>(); 
+				_gameObject.ButtonClickedName(gameObject.name);
+				gameObject.transform.localScale = mInitScale;
+			}
+			eButtonState = ButtonState.BUTTON_ENABLED;
+		}
+		gameObject.GetComponent<SpriteRenderer>().sprite = _sprNormalStateImage;
+	}
+
+	public void SetButtonEnabled(bool val)
+	{
+		if(val)
+		{
+			eButtonState = ButtonState.BUTTON_ENABLED;
+			gameObject.GetComponent<SpriteRenderer>().sprite = _sprNormalStateImage;
+		}
+		else
+		{
+			eButtonState = ButtonState.BUTTON_DISABLED;
+			gameObject.GetComponent<SpriteRenderer>().sprite = _sprDisabledStateImage;
+		}
+	}
+	
+	/// <summary>
+	/// Hiding sets the sprite to null and disables input at the same time, so an invisible button
+	/// cannot be clicked.
+	/// </summary>
+	public void SetButtonVisible(bool val)
+	{
+		if(val)
+		{
+			eButtonState = ButtonState.BUTTON_ENABLED;
+			gameObject.GetComponent<SpriteRenderer>().sprite = _sprNormalStateImage;
+		}
+		else
+		{
+			eButtonState = ButtonState.BUTTON_DISABLED;
+			gameObject.GetComponent<SpriteRenderer>().sprite = null;
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// The end position is forced to the origin and the end scale to half, whatever is set in the
+/// inspector.
+/// </summary>
+public class MenuEntryAnimOverwite : MenuEntryAnimation {
+	public override void EntryAnim()
+	{
+		_vEndPos =  new Vector3(0,0,0) ;
+        _vEndScale = new Vector3(0.5f, 0.5f, 0.5f);
+
+		// Scaled here again on top of the scaling done in Start, so on a 16:9 screen the factor of
+		// 1.333 is applied twice.
+		if(_bAdjustSizeAccordingToScreen)
+		{
+			_vStartScale.x*=mfResolutionFactor;
+			_vStartScale.y*=mfResolutionFactor;
+			_vEndScale.x*=mfResolutionFactor;
+			_vEndScale.y*=mfResolutionFactor;
+		}
+		if(_bAdjustPositionAccordingToScreen)
+		{
+			_vStartPos.x*=mfResolutionFactor;
+			_vEndPos.x*=mfResolutionFactor;
+		}
+		
+        gameObject.transform.position = _vStartPos;
+        gameObject.transform.localScale = _vStartScale;
+		
+        // A sequence: the move takes 1 second, then the scale takes 0.5 seconds.
+        ActionMoveTo action1 = ActionMoveTo.create(gameObject, gameObject, _vEndPos ,1f, null );
+        ActionScaleTo action2 = ActionScaleTo.create(gameObject, gameObject , _vEndScale , 0.5f);
+
+        ActionSequence Sequence = ActionSequence.create(gameObject , 
+		new ActionBase[]{action1 , action2});
+
+		Sequence.startAction();
+        
+		
+	}	
+}

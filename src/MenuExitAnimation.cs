@@ -1,0 +1,84 @@
+using UnityEngine;
+
+
+public class MenuExitAnimation : Menu {
+
+	public bool _bAdjustSizeAccordingToScreen;
+	public bool _bAdjustPositionAccordingToScreen;
+	private Vector3 mvScale;
+	private Vector3 mvPosition;
+	private float mvDefaultRatio;
+	private float mvCurrentScreenRatio;
+	private Vector3 mvObjPos;
+	private Vector3 mvObjScale;
+	public float mfResolutionFactor;
+
+	public float _fMove;
+	public float _fScale;
+	public float _fRotate;
+	public float _fColorChange;
+	
+	public Vector3 _vStartPos;
+	public Vector3 _vEndPos;
+	
+	public Vector3 _vStartScale;
+	public Vector3 _vEndScale;
+
+	public Vector3 _vStartRotation;
+	public Vector3 _vEndRotation;
+	
+	public Color _colStartColor;
+	public Color _colEndColor;
+
+	// Use this for initialization
+	void Start () 
+	{
+		// The same 4:3 scaling as the entry animation. There is no init call here, so the exit
+		// animation plays only when a screen asks for it.
+		mvDefaultRatio = 4f/3f;
+		mvCurrentScreenRatio = (float)Screen.width/(float)Screen.height;
+		mfResolutionFactor = mvCurrentScreenRatio/mvDefaultRatio;
+		
+		if(_bAdjustSizeAccordingToScreen)
+		{
+			_vStartScale.x*=mfResolutionFactor;
+			_vStartScale.y*=mfResolutionFactor;
+			_vEndScale.x*=mfResolutionFactor;
+			_vEndScale.y*=mfResolutionFactor;
+		}
+		if(_bAdjustPositionAccordingToScreen)
+		{
+			_vStartPos.x*=mfResolutionFactor;
+			_vEndPos.x*=mfResolutionFactor;
+		}
+	}
+	
+	/// <summary>
+	/// Jumps straight to the start values before animating, so a screen that has moved or scaled
+	/// snaps to these values first.
+	/// </summary>
+	public override void ExitAnim()
+	{
+
+
+		gameObject.transform.position = _vStartPos;
+		gameObject.transform.localScale = _vStartScale;
+
+		int i = 0;
+		ActionBase[] array = new ActionBase[4];
+		
+		array[i] = ActionMoveTo.create(gameObject, gameObject, _vEndPos, _fMove, null);
+		i++;
+		array[i] = ActionScaleTo.create(gameObject, gameObject, _vEndScale, _fScale);
+		i++;
+		array[i] = ActionRotateTo.create(gameObject, gameObject, _vEndRotation, _fRotate);
+		i++;
+		// Uses the same 0 to 255 colour scale as the entry animation.
+		array[i] = ActionChangeColorTo.create (gameObject, gameObject, _colEndColor * 255, _fColorChange);
+		i++;
+		
+		ActionSpawn Spawn = ActionSpawn.create(gameObject, new ActionBase[] {array[0], array[1], array[2], array[3]});
+		
+		Spawn.startAction();
+	}	
+}
