@@ -31,6 +31,7 @@ public class GameHandler : MonoBehaviour {
 	void Start () {
 		// Initial Full screen Ad Display
 		ExternalHandler.Instance.SendRequest (externalRequestType.eREQ_SHOW_FULL_SCREEN_AD, null, null);
+		_SoundHandlerMusic.SetMusic (_SoundHandlerMusic._BgSounds[0].name);
 		// Gameplay stays frozen until a mode is picked.
 		SetPause(true);
 	}

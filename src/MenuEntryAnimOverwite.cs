@@ -10,18 +10,14 @@ public class MenuEntryAnimOverwite : MenuEntryAnimation {
 		_vEndPos =  new Vector3(0,0,0) ;
         _vEndScale = new Vector3(0.5f, 0.5f, 0.5f);
 
-		// Scaled here again on top of the scaling done in Start, so on a 16:9 screen the factor of
-		// 1.333 is applied twice.
+		// Start already scaled the start values; only the new end values take the factor here.
 		if(_bAdjustSizeAccordingToScreen)
 		{
-			_vStartScale.x*=mfResolutionFactor;
-			_vStartScale.y*=mfResolutionFactor;
 			_vEndScale.x*=mfResolutionFactor;
 			_vEndScale.y*=mfResolutionFactor;
 		}
 		if(_bAdjustPositionAccordingToScreen)
 		{
-			_vStartPos.x*=mfResolutionFactor;
 			_vEndPos.x*=mfResolutionFactor;
 		}
 		
