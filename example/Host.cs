@@ -53,8 +53,7 @@ public static class Host
 				Console.WriteLine("no button " + arrWords[1] + " on the screen");
 				return;
 			}
-			Vector3 vViewport = Scenes.mGUICamera.WorldToViewportPoint(goButton.transform.position);
-			Press(new Vector2(vViewport.x * Screen.width, vViewport.y * Screen.height));
+			Press(OnScreen(goButton));
 		}
 		else
 		{
@@ -79,6 +78,13 @@ public static class Host
 		Engine.Frame();
 		Input.Feed(pPosition, TouchPhase.Ended);
 		Engine.Frame();
+	}
+
+	/// <summary>Where a screen's item stands on the screen, through the GUI camera.</summary>
+	public static Vector2 OnScreen(GameObject pItem)
+	{
+		Vector3 vViewport = Scenes.mGUICamera.WorldToViewportPoint(pItem.transform.position);
+		return new Vector2(vViewport.x * Screen.width, vViewport.y * Screen.height);
 	}
 
 	static GameObject FindButton(string pName)

@@ -172,17 +172,21 @@ public static class Scenes
 
 	static TextMesh Text(GameObject pScreen, string pName, float pX, float pY)
 	{
-		TextMesh cText = Item(pScreen, pName, pX, pY).AddComponent<TextMesh>();
+		GameObject goText = Make(pName, pScreen.transform, Vector3.zero);
+		TextMesh cText = goText.AddComponent<TextMesh>();
 		cText.color = mcolClear;
+		Animate(goText, pX, pY);
 		return cText;
 	}
 
 	static GameObject Button(GameObject pScreen, string pName, float pX, float pY)
 	{
-		GameObject goButton = Item(pScreen, pName, pX, pY);
+		GameObject goButton = Make(pName, pScreen.transform, Vector3.zero);
 		goButton.AddComponent<SpriteRenderer>().color = mcolClear;
 		goButton.AddComponent<Collider>().size = new Vector3(3, 1, 1);
+		// Ahead of the animations, so that it keeps the size the button is laid out at.
 		goButton.AddComponent<MenuButton>();
+		Animate(goButton, pX, pY);
 		return goButton;
 	}
 
@@ -192,15 +196,13 @@ public static class Scenes
 	/// An item flies in from below, growing, turning upright and fading in, authored for 4:3; it
 	/// leaves the same way. It is laid out turned and clear, where its entry starts.
 	/// </summary>
-	static GameObject Item(GameObject pScreen, string pName, float pX, float pY)
+	static void Animate(GameObject goItem, float pX, float pY)
 	{
-		GameObject goItem = Make(pName, pScreen.transform, Vector3.zero);
 		goItem.transform.localEulerAngles = new Vector3(0, 0, 90);
 		Vector3 vPlace = new Vector3(pX, pY, 0);
 		Vector3 vAway = new Vector3(pX, pY - 10, 0);
 		Animate(goItem.AddComponent<MenuEntryAnimation>(), vAway, vPlace, 0.5f, 1, mcolClear, Color.white, 0.5f);
 		Animate(goItem.AddComponent<MenuExitAnimation>(), vPlace, vAway, 1, 0.5f, Color.white, mcolClear, 0.3f);
-		return goItem;
 	}
 
 	/// <summary>

@@ -27,6 +27,10 @@ public class MenuButton : Menu
 	
 	void OnMouseDown()
 	{
+		// A disabled button stays disabled, so that its release is ignored.
+		if(eButtonState == ButtonState.BUTTON_DISABLED)
+			return;
+
 		// Always scale from the size saved in Start, so repeated presses give 1.2 times the
 		// original rather than compounding.
 		Vector3 _tScale = mInitScale;

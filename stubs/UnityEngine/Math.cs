@@ -76,7 +76,9 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random msRandom = new System.Random();
+		static System.Random msRandom = new System.Random();
+
+		public static int seed { set => msRandom = new System.Random(value); }
 
 		/// <summary>The int form leaves max out, the float form takes it in.</summary>
 		public static int Range(int min, int max) => msRandom.Next(min, max);

@@ -45,6 +45,9 @@ namespace UnityEngine
 
 		private GameObject() { }
 
+		/// <summary>An active object of the running scene by name.</summary>
+		public static GameObject Find(string name) => Engine.mObjects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+
 		public bool activeSelf => mbActive;
 		public bool activeInHierarchy => mbActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public Renderer renderer => GetComponent<Renderer>();

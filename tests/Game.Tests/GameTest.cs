@@ -17,6 +17,7 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		PlayerPrefs.path = Path.GetTempFileName();
+		UnityEngine.Random.seed = 1;
 		Console.SetOut(mOutput);
 		Host.Start();
 	}
@@ -51,6 +52,24 @@ public abstract class GameTest : IDisposable
 		Run("wait 0.6");
 		Run("click " + pMode);
 		Run("wait 1");
+	}
+
+	/// <summary>
+	/// Plays until something prints the text, jumping each lane's player over the obstacle that
+	/// comes to it.
+	/// </summary>
+	protected void DodgeUntil(string pText, int pLanes)
+	{
+		mOutput.GetStringBuilder().Clear();
+		for(int i = 0; i < 900 && !mOutput.ToString().Contains(pText); i++)
+		{
+			int iLane = Array.FindIndex(Scenes.mPlayers, p => p.transform.position.y < 0.1f && Scenes.mObstacles.Any(o =>
+				o.activeSelf && o.transform.position.x == p.transform.position.x && o.transform.position.z > 1.6f && o.transform.position.z < 2.6f));
+			if(iLane >= 0 && iLane < pLanes)
+				Host.Press(new Vector2((iLane + 0.5f) / pLanes * UnityEngine.Screen.width, 360));
+			else
+				Engine.Frame();
+		}
 	}
 
 	protected static GameObject Screen(string pName)
