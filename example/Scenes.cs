@@ -175,7 +175,7 @@ public static class Scenes
 		GameObject goText = Make(pName, pScreen.transform, Vector3.zero);
 		TextMesh cText = goText.AddComponent<TextMesh>();
 		cText.color = mcolClear;
-		Animate(goText, pX, pY);
+		AddAnimations(goText, pX, pY);
 		return cText;
 	}
 
@@ -186,7 +186,7 @@ public static class Scenes
 		goButton.AddComponent<Collider>().size = new Vector3(3, 1, 1);
 		// Ahead of the animations, so that it keeps the size the button is laid out at.
 		goButton.AddComponent<MenuButton>();
-		Animate(goButton, pX, pY);
+		AddAnimations(goButton, pX, pY);
 		return goButton;
 	}
 
@@ -196,13 +196,13 @@ public static class Scenes
 	/// An item flies in from below, growing, turning upright and fading in, authored for 4:3; it
 	/// leaves the same way. It is laid out turned and clear, where its entry starts.
 	/// </summary>
-	static void Animate(GameObject goItem, float pX, float pY)
+	static void AddAnimations(GameObject pItem, float pX, float pY)
 	{
-		goItem.transform.localEulerAngles = new Vector3(0, 0, 90);
+		pItem.transform.localEulerAngles = new Vector3(0, 0, 90);
 		Vector3 vPlace = new Vector3(pX, pY, 0);
 		Vector3 vAway = new Vector3(pX, pY - 10, 0);
-		Animate(goItem.AddComponent<MenuEntryAnimation>(), vAway, vPlace, 0.5f, 1, mcolClear, Color.white, 0.5f);
-		Animate(goItem.AddComponent<MenuExitAnimation>(), vPlace, vAway, 1, 0.5f, Color.white, mcolClear, 0.3f);
+		Animate(pItem.AddComponent<MenuEntryAnimation>(), vAway, vPlace, 0.5f, 1, mcolClear, Color.white, 0.5f);
+		Animate(pItem.AddComponent<MenuExitAnimation>(), vPlace, vAway, 1, 0.5f, Color.white, mcolClear, 0.3f);
 	}
 
 	/// <summary>
