@@ -51,7 +51,8 @@ public class MenuButton : Menu
 			eButtonState = ButtonState.BUTTON_EXITED;
 			gameObject.transform.localScale = mInitScale;
 		}
-		gameObject.GetComponent<SpriteRenderer>().sprite = _sprNormalStateImage;
+		if(eButtonState != ButtonState.BUTTON_DISABLED)
+			gameObject.GetComponent<SpriteRenderer>().sprite = _sprNormalStateImage;
 	}
 
 	/// <summary>
@@ -86,8 +87,8 @@ public class MenuButton : Menu
 				gameObject.transform.localScale = mInitScale;
 			}
 			eButtonState = ButtonState.BUTTON_ENABLED;
+			gameObject.GetComponent<SpriteRenderer>().sprite = _sprNormalStateImage;
 		}
-		gameObject.GetComponent<SpriteRenderer>().sprite = _sprNormalStateImage;
 	}
 
 	public void SetButtonEnabled(bool val)

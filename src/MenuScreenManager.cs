@@ -74,8 +74,8 @@ public class MenuScreenManager : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// After removal, the screen named by the last LoadScreen call is created. If that name matches
-	/// none, nothing is created, and the name stays set for later destroys.
+	/// After removal, the screen named by the last LoadScreen call is created once, and the name is
+	/// cleared. If that name matches none, nothing is created, and the name stays set.
 	/// </summary>
 	public void DestroyObjectCompletely(GameObject obj)
 	{
@@ -85,6 +85,7 @@ public class MenuScreenManager : MonoBehaviour
 		{
 			if(mStrNextScreen == _arrUIMenuScreen[i].name)
 			{
+				mStrNextScreen = null;
 				CreateObject(_arrUIMenuScreen[i]);
 				return;
 			}

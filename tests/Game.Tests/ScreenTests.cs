@@ -38,8 +38,18 @@ public class ScreenTests : GameTest
 	{
 		Launch();
 		Run("wait 0.6");
-		Item("MainMenu", "Quads").GetComponent<MenuButton>().SetButtonEnabled(false);
-		Assert.DoesNotContain("Click", Run("click Quads"));
+		MenuButton cQuads = Item("MainMenu", "Quads").GetComponent<MenuButton>();
+		cQuads._sprNormalStateImage = new Sprite();
+		cQuads.SetButtonVisible(false);
+		Vector2 vQuads = Host.OnScreen(cQuads.gameObject);
+		Input.Feed(vQuads, TouchPhase.Began);
+		Engine.Frame();
+		Input.Feed(new Vector2(0, 0), TouchPhase.Moved);
+		Engine.Frame();
+		Assert.Null(cQuads.GetComponent<SpriteRenderer>().sprite);
+		Input.Feed(vQuads, TouchPhase.Ended);
+		Assert.DoesNotContain("Click", Run("wait 0.1"));
+		Assert.Null(cQuads.GetComponent<SpriteRenderer>().sprite);
 
 		GameObject goTwins = Item("MainMenu", "Twins");
 		Vector2 vOn = Host.OnScreen(goTwins);
@@ -87,6 +97,12 @@ public class ScreenTests : GameTest
 		Run("wait 0.6");
 		MenuScreenManager.Instance.PushScreen("PausePop");
 		Assert.Contains("screen MainMenu: [Twins] [Triplets] [Quads] [Sound]\nscreen PausePop: [Resume] [Home]", Run("wait 0.6"));
+		// Loading with two screens up brings the loaded one back once.
+		Run("click Home");
+		Run("wait 1.5");
+		Assert.Equal("MainMenu", Assert.Single(MenuScreenManager.Instance.mgoUIList).name);
+		MenuScreenManager.Instance.PushScreen("PausePop");
+		Run("wait 0.6");
 		MenuScreenManager.Instance.PopScreen("PausePop");
 		Run("wait 0.5");
 		Assert.Equal("PausePop", Assert.Single(MenuScreenManager.Instance.mgoUIList).name);
