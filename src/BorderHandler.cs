@@ -24,22 +24,22 @@ public class BorderHandler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Needs pPageCount &gt;= 1 and at least pPageCount - 1 entries in _Border; n lanes need n - 1
+	/// Needs pLaneCount &gt;= 1 and at least pLaneCount - 1 entries in _Border; n lanes need n - 1
 	/// dividers.
 	/// </summary>
-	public void SetBorder(int pPageCount)
+	public void SetBorder(int pLaneCount)
 	{
 		ResetBorder ();
 
-		// For 3 lanes, fTemp is 0.333, so dividers sit at x = 0.333 and 0.667.
-		float fTemp = 1.0f / pPageCount;
-		pPageCount--;
-		for (int i = 0; i < pPageCount; i++)
+		// For 3 lanes, fLaneWidth is 0.333, so dividers sit at x = 0.333 and 0.667.
+		float fLaneWidth = 1.0f / pLaneCount;
+		pLaneCount--;
+		for (int i = 0; i < pLaneCount; i++)
 		{
 			_Border[i].SetActive(true);
 
 			Vector3 vTemp = _GUICamera.WorldToViewportPoint(_Border[i].transform.position);
-			vTemp.x = fTemp * (i + 1);
+			vTemp.x = fLaneWidth * (i + 1);
 			_Border[i].transform.position = _GUICamera.ViewportToWorldPoint(vTemp);
 		}
 

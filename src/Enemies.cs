@@ -10,7 +10,7 @@ public class Enemies : MonoBehaviour {
 	public Vector3 _Rotate = new Vector3(0,0,-10.0f);
 	public EnemiesHandler _EnemiesHandler;
 
-	private bool mbIsStop;
+	private bool mbIsMoving;
 	private Transform mtTransform;
 	private bool mbSetScore;
 	private bool mbIsPause;
@@ -35,12 +35,12 @@ public class Enemies : MonoBehaviour {
 		mbSetScore = pState;
 		mtTransform.position = pPos;
 		gameObject.SetActive (pState);
-		mbIsStop = pState;
+		mbIsMoving = pState;
 	}
 
 	// Update is called once per frame
 	void Update () {
-		if(mbIsStop && !mbIsPause)
+		if(mbIsMoving && !mbIsPause)
 		{
 			mtTransform.Translate (_Translate * Time.deltaTime, Space.World);
 			mtTransform.Rotate (_Rotate * Time.deltaTime, Space.World);
@@ -51,7 +51,7 @@ public class Enemies : MonoBehaviour {
 			if(vPos.z < -5.0f)
 			{
 				gameObject.SetActive(false);
-				mbIsStop = false;
+				mbIsMoving = false;
 			}
 			
 			if(mbSetScore)

@@ -129,15 +129,15 @@ public class GameHandler : MonoBehaviour {
 		
 		// Each active camera takes an equal horizontal slice, e.g. for 4 lanes width 0.25 at x =
 		// 0, 0.25, 0.5, 0.75.
-		float fTemp = 1.0f / iMode;
+		float fLaneWidth = 1.0f / iMode;
 	
 		for(int i = 0; i < iMode; i++)
 		{
 
 			_Camera[i].gameObject.SetActive(true);
 			Rect rTemp = _Camera[i].rect;
-			rTemp.x = fTemp * i;
-			rTemp.width = fTemp;
+			rTemp.x = fLaneWidth * i;
+			rTemp.width = fLaneWidth;
 			_Camera[i].rect = rTemp;
 		}
 	}

@@ -82,8 +82,8 @@ public class MenuButton : Menu
 			{
 				// The parent must have a MenuItemManager, since the button's GameObject name is
 				// what the screen switches on.
-				MenuItemManager _gameObject = (MenuItemManager)gameObject.transform.parent.GetComponent<MenuItemManager>(); 
-				_gameObject.ButtonClickedName(gameObject.name);
+				MenuItemManager cMenuItemManager = (MenuItemManager)gameObject.transform.parent.GetComponent<MenuItemManager>(); 
+				cMenuItemManager.ButtonClickedName(gameObject.name);
 				gameObject.transform.localScale = mInitScale;
 			}
 			eButtonState = ButtonState.BUTTON_ENABLED;

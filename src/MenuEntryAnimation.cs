@@ -7,8 +7,8 @@ public class MenuEntryAnimation : Menu {
 	public bool _bAdjustPositionAccordingToScreen;
 	private Vector3 mvScale;
 	private Vector3 mvPosition;
-	private float mvDefaultRatio;
-	private float mvCurrentScreenRatio;
+	private float mfDefaultRatio;
+	private float mfCurrentScreenRatio;
 	private Vector3 mvObjPos;
 	private Vector3 mvObjScale;
 	public float mfResolutionFactor;
@@ -36,9 +36,9 @@ public class MenuEntryAnimation : Menu {
 	{
 		// The layout is authored for 4:3. On a 1920x1080 screen the factor is 1.778 / 1.333 =
 		// 1.333; on a 4:3 screen it is 1.
-		mvDefaultRatio = 4f/3f;
-		mvCurrentScreenRatio = (float)Screen.width/(float)Screen.height;
-		mfResolutionFactor = mvCurrentScreenRatio/mvDefaultRatio;
+		mfDefaultRatio = 4f/3f;
+		mfCurrentScreenRatio = (float)Screen.width/(float)Screen.height;
+		mfResolutionFactor = mfCurrentScreenRatio/mfDefaultRatio;
 		
 
 		// Only x and y are scaled, and only x is moved, so depth is left as authored.

@@ -7,8 +7,8 @@ public class MenuExitAnimation : Menu {
 	public bool _bAdjustPositionAccordingToScreen;
 	private Vector3 mvScale;
 	private Vector3 mvPosition;
-	private float mvDefaultRatio;
-	private float mvCurrentScreenRatio;
+	private float mfDefaultRatio;
+	private float mfCurrentScreenRatio;
 	private Vector3 mvObjPos;
 	private Vector3 mvObjScale;
 	public float mfResolutionFactor;
@@ -35,9 +35,9 @@ public class MenuExitAnimation : Menu {
 	{
 		// The same 4:3 scaling as the entry animation. There is no init call here, so the exit
 		// animation plays only when a screen asks for it.
-		mvDefaultRatio = 4f/3f;
-		mvCurrentScreenRatio = (float)Screen.width/(float)Screen.height;
-		mfResolutionFactor = mvCurrentScreenRatio/mvDefaultRatio;
+		mfDefaultRatio = 4f/3f;
+		mfCurrentScreenRatio = (float)Screen.width/(float)Screen.height;
+		mfResolutionFactor = mfCurrentScreenRatio/mfDefaultRatio;
 		
 		if(_bAdjustSizeAccordingToScreen)
 		{
