@@ -58,7 +58,7 @@ public class Inputs : MonoBehaviour {
 
 						Vector2 vTouchPos = mCamera.ScreenToViewportPoint(mvTouchPos);
 						// The cast truncates toward zero, so values in [0,1) give 0.
-						int posX = (int)vTouchPos.x * 1;
+						int posX = (int)vTouchPos.x;
 						// Four lanes use a 2x2 grid: the bottom row maps to 0 and 1, the top row
 						// to 2 and 3.
 						int posY = (int)vTouchPos.y != 0 ? 2 : 0 ;

@@ -33,9 +33,7 @@ public class MenuButton : Menu
 
 		// Always scale from the size saved in Start, so repeated presses give 1.2 times the
 		// original rather than compounding.
-		Vector3 _tScale = mInitScale;
-		_tScale *= 1.2f;
-		gameObject.transform.localScale = _tScale;
+		gameObject.transform.localScale = mInitScale * 1.2f;
 		eButtonState = ButtonState.BUTTON_CLICKED;
 
 	}
@@ -64,9 +62,7 @@ public class MenuButton : Menu
 		if(eButtonState == ButtonState.BUTTON_EXITED)
 		{
 			eButtonState = ButtonState.BUTTON_CLICKED;
-			Vector3 _tScale = mInitScale;
-			_tScale *= 1.2f;
-			gameObject.transform.localScale = _tScale;
+			gameObject.transform.localScale = mInitScale * 1.2f;
 		}
 	}
 
@@ -82,7 +78,7 @@ public class MenuButton : Menu
 			{
 				// The parent must have a MenuItemManager, since the button's GameObject name is
 				// what the screen switches on.
-				MenuItemManager cMenuItemManager = (MenuItemManager)gameObject.transform.parent.GetComponent<MenuItemManager>(); 
+				MenuItemManager cMenuItemManager = gameObject.transform.parent.GetComponent<MenuItemManager>();
 				cMenuItemManager.ButtonClickedName(gameObject.name);
 				gameObject.transform.localScale = mInitScale;
 			}

@@ -7,7 +7,7 @@ using UnityEngine;
 public class MenuEntryAnimOverwite : MenuEntryAnimation {
 	public override void EntryAnim()
 	{
-		_vEndPos =  new Vector3(0,0,0) ;
+		_vEndPos = Vector3.zero;
         _vEndScale = new Vector3(0.5f, 0.5f, 0.5f);
 
 		// Start already scaled the start values; only the new end values take the factor here.

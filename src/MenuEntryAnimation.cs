@@ -37,7 +37,7 @@ public class MenuEntryAnimation : Menu {
 		// The layout is authored for 4:3. On a 1920x1080 screen the factor is 1.778 / 1.333 =
 		// 1.333; on a 4:3 screen it is 1.
 		mfDefaultRatio = 4f/3f;
-		mfCurrentScreenRatio = (float)Screen.width/(float)Screen.height;
+		mfCurrentScreenRatio = (float)Screen.width/Screen.height;
 		mfResolutionFactor = mfCurrentScreenRatio/mfDefaultRatio;
 		
 
@@ -65,23 +65,18 @@ public class MenuEntryAnimation : Menu {
         gameObject.transform.position = _vStartPos;
         gameObject.transform.localScale = _vStartScale;
 
-		int i = 0;
 		ActionBase[] array = new ActionBase[4];
 
-        array[i] = ActionMoveTo.create(gameObject, gameObject, _vEndPos, _fMove, null);
-		i++;
-        array[i] = ActionScaleTo.create(gameObject, gameObject, _vEndScale, _fScale);
-		i++;
-        array[i] = ActionRotateTo.create(gameObject, gameObject, _vEndRotation, _fRotate);
-		i++;
+        array[0] = ActionMoveTo.create(gameObject, gameObject, _vEndPos, _fMove, null);
+        array[1] = ActionScaleTo.create(gameObject, gameObject, _vEndScale, _fScale);
+        array[2] = ActionRotateTo.create(gameObject, gameObject, _vEndRotation, _fRotate);
 		// The colour is multiplied by 255, so the colour action appears to work on a 0 to 255
 		// scale.
-		array[i] = ActionChangeColorTo.create (gameObject, gameObject, _colEndColor * 255, _fColorChange);
-		i++;
+		array[3] = ActionChangeColorTo.create (gameObject, gameObject, _colEndColor * 255, _fColorChange);
 
         // All four actions run at the same time; the entry ends when the longest duration has
         // finished.
-        ActionSpawn Spawn = ActionSpawn.create(gameObject, new ActionBase[] {array[0], array[1], array[2], array[3]});
+        ActionSpawn Spawn = ActionSpawn.create(gameObject, array);
 		
 		Spawn.startAction();
 	}	

@@ -36,7 +36,7 @@ public class MenuExitAnimation : Menu {
 		// The same 4:3 scaling as the entry animation. There is no init call here, so the exit
 		// animation plays only when a screen asks for it.
 		mfDefaultRatio = 4f/3f;
-		mfCurrentScreenRatio = (float)Screen.width/(float)Screen.height;
+		mfCurrentScreenRatio = (float)Screen.width/Screen.height;
 		mfResolutionFactor = mfCurrentScreenRatio/mfDefaultRatio;
 		
 		if(_bAdjustSizeAccordingToScreen)
@@ -64,20 +64,15 @@ public class MenuExitAnimation : Menu {
 		gameObject.transform.position = _vStartPos;
 		gameObject.transform.localScale = _vStartScale;
 
-		int i = 0;
 		ActionBase[] array = new ActionBase[4];
 		
-		array[i] = ActionMoveTo.create(gameObject, gameObject, _vEndPos, _fMove, null);
-		i++;
-		array[i] = ActionScaleTo.create(gameObject, gameObject, _vEndScale, _fScale);
-		i++;
-		array[i] = ActionRotateTo.create(gameObject, gameObject, _vEndRotation, _fRotate);
-		i++;
+		array[0] = ActionMoveTo.create(gameObject, gameObject, _vEndPos, _fMove, null);
+		array[1] = ActionScaleTo.create(gameObject, gameObject, _vEndScale, _fScale);
+		array[2] = ActionRotateTo.create(gameObject, gameObject, _vEndRotation, _fRotate);
 		// Uses the same 0 to 255 colour scale as the entry animation.
-		array[i] = ActionChangeColorTo.create (gameObject, gameObject, _colEndColor * 255, _fColorChange);
-		i++;
+		array[3] = ActionChangeColorTo.create (gameObject, gameObject, _colEndColor * 255, _fColorChange);
 		
-		ActionSpawn Spawn = ActionSpawn.create(gameObject, new ActionBase[] {array[0], array[1], array[2], array[3]});
+		ActionSpawn Spawn = ActionSpawn.create(gameObject, array);
 		
 		Spawn.startAction();
 	}	

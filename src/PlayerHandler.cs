@@ -20,7 +20,6 @@ public class PlayerHandler : MonoBehaviour {
 	{
 		_Handler._SoundHandler.SetSfx("Jump");
 
-		int iForm = (int)pWhichPlayer;
-		_Player[iForm].SetJump();
+		_Player[(int)pWhichPlayer].SetJump();
 	}
 }

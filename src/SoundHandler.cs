@@ -28,8 +28,7 @@ public class SoundHandler : MonoBehaviour {
 			{
 				if(_AudioClip[i].name == pAudioName)
 				{
-					AudioClip audioclip = _AudioClip[i];
-					audio.PlayOneShot(audioclip);
+					audio.PlayOneShot(_AudioClip[i]);
 				}
 			}
 		}
@@ -43,8 +42,7 @@ public class SoundHandler : MonoBehaviour {
 			{
 				if(_AudioClip[i].name == pAudioName)
 				{
-					AudioClip audioclip = _AudioClip[i];
-					audio.PlayOneShot(audioclip, pVolumeScale);
+					audio.PlayOneShot(_AudioClip[i], pVolumeScale);
 				}
 			}
 		}
@@ -59,8 +57,7 @@ public class SoundHandler : MonoBehaviour {
 			{
 				if(_BgSounds[i].name == pAudioName)
 				{
-					AudioClip audioclip = _BgSounds[i];
-					mAudioSource.clip = audioclip;
+					mAudioSource.clip = _BgSounds[i];
 					mAudioSource.Play();	
 					// Loop is set after Play; while muted, the request is dropped rather than
 					// queued.
